@@ -1,0 +1,8 @@
+namespace WMS
+{
+    public class WGS84 : WMSEPSG
+    {
+        public WGS84(WMSVersion v) : base(v) { }
+        public override string EPSG() => "4326";
+    }
+}

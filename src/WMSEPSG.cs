@@ -1,0 +1,38 @@
+using DotSpatial.Projections;
+using System;
+
+namespace WMS
+{
+    public abstract class WMSEPSG : WMSCoordinates
+    {
+        public abstract string EPSG();
+        public WMSEPSG(WMSVersion v) : base(v) { }
+        public override string Tag() => "EPSG:";
+        protected override string ver() => EPSG();
+
+        /// <summary>
+        /// Throws when the code text is not a whole number.
+        /// </summary>
+        public int Code => int.Parse(EPSG());
+        
+
+    }
+
+    public class WMSEPSG_fixed : WMSEPSG
+    {
+        private string _epsg;
+        public WMSEPSG_fixed(WMSVersion v, string epsg) : base(v)
+        {
+            // The "EPSG:" prefix is removed, so both "EPSG:3857" and "3857" give the code 3857.
+            epsg = epsg.Replace(Tag(), "");
+            _epsg = epsg;
+        }
+        public WMSEPSG_fixed(WMSVersion v, ProjectionInfo epsg) : base(v) { 
+            var epsgCode = epsg.AuthorityCode.ToString();
+            _epsg = epsgCode;
+        }
+        public override string EPSG() => _epsg;
+
+       
+    }
+}

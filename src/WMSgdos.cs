@@ -1,0 +1,12 @@
+using DotSpatial.Projections;
+using GIS.Model;
+
+namespace WMS
+{
+    internal class WMSgdos : WMSServer
+    {
+        internal WMSgdos() : base("http://wms.gdos.gov.pl/geoserver/wms") { }
+         
+    }
+
+}
