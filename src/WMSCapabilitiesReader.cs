@@ -166,8 +166,8 @@ namespace WMS
 
                     if (tag == "Layer")
                     {
-                        var layer = encodeLayer(xParam);
-                        layers.Add(layer);
+                        var subLayer = encodeLayer(xParam);
+                        layers.Add(subLayer);
                     }
                     else if (tag == "Name")
                     {

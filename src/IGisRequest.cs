@@ -1,0 +1,6 @@
+namespace GIS.Model
+{
+    public interface IGisRequest
+    {
+    }
+}

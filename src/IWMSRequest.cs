@@ -1,0 +1,6 @@
+namespace WMS
+{
+    public interface IWMSRequest
+    {
+    }
+}

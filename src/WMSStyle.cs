@@ -1,0 +1,8 @@
+namespace WMS.Model
+{
+    public class WMSStyle
+    {
+        public string Name { get; }
+        public WMSStyle(string name) { Name = name; }
+    }
+}
