@@ -332,7 +332,8 @@ namespace WMS
             {
                 NumberFormatInfo format = (NumberFormatInfo)provider.NumberFormat.Clone();
                 format.NumberDecimalSeparator = ".";
-                foreach (var elem in xlayer.Elements())
+                // LatLonBoundingBox is an empty element: its sides are attributes.
+                foreach (var elem in xlayer.Attributes())
                 {
                     if (elem.Name.LocalName == "minx")
                     {
@@ -362,9 +363,9 @@ namespace WMS
         }
 
         /// <summary>
-        /// A CRS attribute is used only in the form "prefix:number" with an EPSG number the library
-        /// knows. Anything else, such as "CRS:84" read as code 84, a three-part URN, or an unknown
-        /// code, falls back to WGS84.
+        /// A CRS (1.3.0) or SRS (1.1.x) attribute is used only in the form "prefix:number" with an
+        /// EPSG number the library knows. Anything else, such as "CRS:84" read as code 84, a
+        /// three-part URN, or an unknown code, falls back to WGS84.
         /// </summary>
         private KeyValuePair<ProjectionInfo, Library.BBox> encode_LocalBoundingBox(XElement xlayer)
         {
@@ -396,7 +397,7 @@ namespace WMS
                     {
                         range.SetMaxY(Convert.ToDouble(attribute.Value, format));
                     }
-                    else if (attribute.Name == "CRS")
+                    else if (attribute.Name == "CRS" || attribute.Name == "SRS")
                     {
                         var splits = attribute.Value.Split(':');
                         if (splits.Length == 2 && int.TryParse(splits[1], out var code))
