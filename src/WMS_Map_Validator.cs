@@ -110,7 +110,7 @@ namespace WMS
                 XmlDocument doc = new XmlDocument();
                 doc.Load(map.RasterPath);
                 var eSs = doc.GetElementsByTagName("ServiceException");
-                log.Print("MapValidate: ErrorDownloaded ! " + doc.Value);
+                log.Print("MapValidate: ErrorDownloaded ! " + doc.InnerText);
 
             }
             catch
