@@ -204,8 +204,8 @@ namespace WMS
                     else if (tag == "BoundingBox")
                     {
                         var local = encode_LocalBoundingBox(xParam);
-                        // The key is never null, because encode_LocalBoundingBox falls back to
-                        // WGS84. A box with an unknown CRS therefore replaces the WGS84 extent.
+                        // The key is null for an EPSG number the library does not know, and such a
+                        // box is skipped.
                         if (local.Key != null)
                         {
                             ranges[local.Key.AuthorityCode] = local.Value;
@@ -364,8 +364,8 @@ namespace WMS
 
         /// <summary>
         /// A CRS (1.3.0) or SRS (1.1.x) attribute is used only in the form "prefix:number" with an
-        /// EPSG number the library knows. Anything else, such as "CRS:84" read as code 84, a
-        /// three-part URN, or an unknown code, falls back to WGS84.
+        /// EPSG number the library knows. A number it does not know, such as "CRS:84" read as code
+        /// 84, gives a null key. Anything else, such as a three-part URN, falls back to WGS84.
         /// </summary>
         private KeyValuePair<ProjectionInfo, Library.BBox> encode_LocalBoundingBox(XElement xlayer)
         {
@@ -406,7 +406,7 @@ namespace WMS
                             {
                                 crs = ProjectionInfo.FromEpsgCode(code);
                             }
-                            catch { }
+                            catch { return new KeyValuePair<ProjectionInfo, Library.BBox>(null, range); }
 
 
                         }
