@@ -47,8 +47,8 @@ namespace WMS
         }
 
         public override string ToString()
-         => Server.ToString() + "|" + Layers.Value() + "|" + CRS.ToString() + "|" + Version.ToString()
-            + "|" + ImagesFormats.ToString() + "|" + Width.ToString() + "x" + Height.ToString();
+         => Server?.ToString() + "|" + Layers?.Value() + "|" + CRS?.ToString() + "|" + Version?.ToString()
+            + "|" + ImagesFormats?.ToString() + "|" + Width?.ToString() + "x" + Height?.ToString();
         
 
         private WMSStyles Styles(GisLayers layers)
