@@ -39,7 +39,6 @@ namespace WMS
             if (File.Exists(path) == false) return null;
 
             Capabilities = new WMSCapabilities();
-            string filename = path;
         
             XmlReaderSettings settings = new XmlReaderSettings();
             
@@ -48,7 +47,7 @@ namespace WMS
             settings.DtdProcessing = DtdProcessing.Parse;
             settings.XmlResolver = null;
 
-            using (XmlReader reader = XmlReader.Create(filename, settings))
+            using (XmlReader reader = XmlReader.Create(path, settings))
             {
                 while (reader.Read())
                 {
@@ -60,7 +59,7 @@ namespace WMS
                             {
                                 encodeVersion(reader.GetAttribute("version"));
                             }
-                            else if (reader.Name == "Service") { if (encodeService(reader)) continue; ; }
+                            else if (reader.Name == "Service") { if (encodeService(reader)) continue; }
                             else if (reader.Name == "GetMap") { if (encodeMap(reader)) continue; }
                             else if (reader.Name == "Layer")
                             {
@@ -73,7 +72,7 @@ namespace WMS
                                     if(el.Name.LocalName == "Layer")
                                     {
                                         var layer = encodeLayer(el);
-                                        Capabilities.Layers = (layer) as GisLayers;
+                                        Capabilities.Layers = layer as GisLayers;
                                     }
                                 }
                             }
@@ -154,7 +153,7 @@ namespace WMS
         {
             try
             {
-                WMS.Model.WMSLayers layers = new Model.WMSLayers();
+                WMSLayers layers = new WMSLayers();
                 string name = "";
                 string title = "";
                 WMSStyles styles = new WMSStyles();
@@ -367,10 +366,10 @@ namespace WMS
         /// EPSG number the library knows. A number it does not know, such as "CRS:84" read as code
         /// 84, gives a null key. Anything else, such as a three-part URN, falls back to WGS84.
         /// </summary>
-        private KeyValuePair<ProjectionInfo, Library.BBox> encode_LocalBoundingBox(XElement xlayer)
+        private KeyValuePair<ProjectionInfo, BBox> encode_LocalBoundingBox(XElement xlayer)
         {
 
-            Library.BBox range = new Library.BBox(0, 0, 0, 0);
+            BBox range = new BBox(0, 0, 0, 0);
 
             ProjectionInfo crs = null;
 
@@ -406,7 +405,7 @@ namespace WMS
                             {
                                 crs = ProjectionInfo.FromEpsgCode(code);
                             }
-                            catch { return new KeyValuePair<ProjectionInfo, Library.BBox>(null, range); }
+                            catch { return new KeyValuePair<ProjectionInfo, BBox>(null, range); }
 
 
                         }
@@ -421,7 +420,7 @@ namespace WMS
             }
             if(crs == null) crs = wgs84;
 
-            return new KeyValuePair<ProjectionInfo, Library.BBox>(crs, range);
+            return new KeyValuePair<ProjectionInfo, BBox>(crs, range);
         }
 
         /// <summary>
