@@ -259,7 +259,7 @@ namespace WMS
 
             WMSCoordinates wgs1984 = new WGS84(Capabilities.Version);
             WMSCoordinates puwg1992 = new PUWG1992(Capabilities.Version);
-            WMSCoordinates _84 = new CRS84(Capabilities.Version);
+            WMSCoordinates crs84 = new CRS84(Capabilities.Version);
             if (val.Equals(wgs1984.Value(), StringComparison.InvariantCultureIgnoreCase))
             {
                 Capabilities.CRS.Add(wgs1984);
@@ -270,9 +270,9 @@ namespace WMS
                 Capabilities.CRS.Add(puwg1992);
                 return;
             }
-            if (val.Equals(_84.Value(), StringComparison.InvariantCultureIgnoreCase))
+            if (val.Equals(crs84.Value(), StringComparison.InvariantCultureIgnoreCase))
             {
-                Capabilities.CRS.Add(_84);
+                Capabilities.CRS.Add(crs84);
                 return;
             }
 
@@ -283,7 +283,7 @@ namespace WMS
         /// Any value that cannot be parsed is reported, and the sides set before it are kept. Sides
         /// not present stay 0.
         /// </summary>
-        private BBox encode_EX_GeographicBoundingBox(XElement xlayer)
+        private BBox encode_EX_GeographicBoundingBox(XElement xBox)
         {
             BBox range = new BBox(0, 0, 0, 0);
 
@@ -294,7 +294,7 @@ namespace WMS
                 // of that default.
                 NumberFormatInfo format = (NumberFormatInfo)provider.NumberFormat.Clone();
                 format.NumberDecimalSeparator = ".";
-                foreach (var elem in xlayer.Elements())
+                foreach (var elem in xBox.Elements())
                 {
                     if (elem.Name.LocalName == "westBoundLongitude")
                     {
@@ -322,7 +322,7 @@ namespace WMS
             return range;
         }
 
-        private BBox encode_LatLonBoundingBox(XElement xlayer)
+        private BBox encode_LatLonBoundingBox(XElement xBox)
         {
             BBox range = new BBox(0, 0, 0, 0);
 
@@ -332,23 +332,23 @@ namespace WMS
                 NumberFormatInfo format = (NumberFormatInfo)provider.NumberFormat.Clone();
                 format.NumberDecimalSeparator = ".";
                 // LatLonBoundingBox is an empty element: its sides are attributes.
-                foreach (var elem in xlayer.Attributes())
+                foreach (var attribute in xBox.Attributes())
                 {
-                    if (elem.Name.LocalName == "minx")
+                    if (attribute.Name.LocalName == "minx")
                     {
-                        range.SetMinX(Convert.ToDouble(elem.Value, format));
+                        range.SetMinX(Convert.ToDouble(attribute.Value, format));
                     }
-                    else if (elem.Name.LocalName == "maxx")
+                    else if (attribute.Name.LocalName == "maxx")
                     {
-                        range.SetMaxX(Convert.ToDouble(elem.Value, format));
+                        range.SetMaxX(Convert.ToDouble(attribute.Value, format));
                     }
-                    else if (elem.Name.LocalName == "miny")
+                    else if (attribute.Name.LocalName == "miny")
                     {
-                        range.SetMinY(Convert.ToDouble(elem.Value, format));
+                        range.SetMinY(Convert.ToDouble(attribute.Value, format));
                     }
-                    else if (elem.Name.LocalName == "maxy")
+                    else if (attribute.Name.LocalName == "maxy")
                     {
-                        range.SetMaxY(Convert.ToDouble(elem.Value, format));
+                        range.SetMaxY(Convert.ToDouble(attribute.Value, format));
                     }
                 }
             }
@@ -366,7 +366,7 @@ namespace WMS
         /// EPSG number the library knows. A number it does not know, such as "CRS:84" read as code
         /// 84, gives a null key. Anything else, such as a three-part URN, falls back to WGS84.
         /// </summary>
-        private KeyValuePair<ProjectionInfo, BBox> encode_LocalBoundingBox(XElement xlayer)
+        private KeyValuePair<ProjectionInfo, BBox> encode_LocalBoundingBox(XElement xBox)
         {
 
             BBox range = new BBox(0, 0, 0, 0);
@@ -378,7 +378,7 @@ namespace WMS
             {
                 NumberFormatInfo format = (NumberFormatInfo)provider.NumberFormat.Clone();
                 format.NumberDecimalSeparator = ".";
-                foreach (var attribute in xlayer.Attributes())
+                foreach (var attribute in xBox.Attributes())
                 {
                     if (attribute.Name == "minx")
                     {
