@@ -24,12 +24,10 @@ namespace WMS
         public WMSEPSG_fixed(WMSVersion v, string epsg) : base(v)
         {
             // The "EPSG:" prefix is removed, so both "EPSG:3857" and "3857" give the code 3857.
-            epsg = epsg.Replace(Tag(), "");
-            _epsg = epsg;
+            _epsg = epsg.Replace(Tag(), "");
         }
         public WMSEPSG_fixed(WMSVersion v, ProjectionInfo epsg) : base(v) { 
-            var epsgCode = epsg.AuthorityCode.ToString();
-            _epsg = epsgCode;
+            _epsg = epsg.AuthorityCode.ToString();
         }
         public override string EPSG() => _epsg;
 

@@ -85,10 +85,9 @@ namespace WMS
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(_map.RasterPath);
-                var eSs = doc.GetElementsByTagName("ServiceException");
                 return true;
             }
-            catch (SystemException ex)
+            catch (SystemException)
             {
                 return false;
             }
@@ -109,7 +108,6 @@ namespace WMS
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(map.RasterPath);
-                var eSs = doc.GetElementsByTagName("ServiceException");
                 log.Print("MapValidate: ErrorDownloaded ! " + doc.InnerText);
 
             }
