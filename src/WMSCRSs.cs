@@ -16,10 +16,10 @@ namespace WMS
         {
             _CRSs = new List<WMSCoordinates>();
         }
-        public WMSCRSs(WMSCoordinates l)
+        public WMSCRSs(WMSCoordinates crs)
         {
             _CRSs = new List<WMSCoordinates>();
-            _CRSs.Add(l);
+            _CRSs.Add(crs);
 
         }
         public int Count { get { return _CRSs.Count; } }
@@ -46,8 +46,8 @@ namespace WMS
         public void Add(WMSCoordinates crs)
         {
             // A duplicate is ignored, and the first one added is kept.
-            var resutl = _CRSs.FirstOrDefault(c => string.Compare( c.Value(),crs.Value(), true) == 0);
-            if(resutl == null) _CRSs.Add(crs);
+            var result = _CRSs.FirstOrDefault(c => string.Compare( c.Value(),crs.Value(), true) == 0);
+            if(result == null) _CRSs.Add(crs);
         }
 
         public List<string> Names

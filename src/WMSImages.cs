@@ -19,23 +19,23 @@ namespace WMS
         {
             get
             {
-                foreach (WMSImage layer in _images)
+                foreach (WMSImage image in _images)
                 {
-                    if (layer.Value().Equals(key, StringComparison.InvariantCultureIgnoreCase))
+                    if (image.Value().Equals(key, StringComparison.InvariantCultureIgnoreCase))
                     {
-                        return layer;
+                        return image;
                     }
                 }
 
                 throw new KeyNotFoundException();
             }
         }
-        public void Add(WMSImage layer) => _images.Add(layer);
+        public void Add(WMSImage image) => _images.Add(image);
         public WMSImages() { _images = new List<WMSImage>(); }
-        public WMSImages(WMSImage l)
+        public WMSImages(WMSImage image)
         {
             _images = new List<WMSImage>();
-            _images.Add(l);
+            _images.Add(image);
         }
         public override string Label() => "IMAGES";
         /// <summary>

@@ -46,8 +46,8 @@ namespace WMS
         /// <summary>
         /// Uses every layer the capabilities list.
         /// </summary>
-        public BBox Range(WMSCapabilities capabilities, ProjectionInfo crc)
-             => Range(capabilities, capabilities.Layers.Names, crc);
+        public BBox Range(WMSCapabilities capabilities, ProjectionInfo targetProjection)
+             => Range(capabilities, capabilities.Layers.Names, targetProjection);
 
     }
 }
