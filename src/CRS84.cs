@@ -7,6 +7,6 @@ namespace WMS
     internal class CRS84 : WMSCRS
     {
         public CRS84(WMSVersion v) : base(v) { }
-        protected override string ver() => "84";
+        protected override string Number() => "84";
     }
 }

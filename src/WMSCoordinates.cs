@@ -4,13 +4,13 @@ namespace WMS
 {
     /// <summary>
     /// A coordinate system request parameter. Its label depends on version: CRS for 1.3.0, SRS for
-    /// 1.1.x. Value is Tag()+ver(), for example "EPSG:4326".
+    /// 1.1.x. Value is Tag()+Number(), for example "EPSG:4326".
     /// </summary>
     public abstract class WMSCoordinates : GisParam
     {
         private WMSVersion _v;
         public abstract string Tag();
-        protected abstract string ver();
+        protected abstract string Number();
 
         public WMSCoordinates(WMSVersion v)
         {
@@ -23,6 +23,6 @@ namespace WMS
             return "SRS";
         }
             
-        public override string Value() => Tag() + ver();
+        public override string Value() => Tag() + Number();
     }
 }

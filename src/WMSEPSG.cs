@@ -8,7 +8,7 @@ namespace WMS
         public abstract string EPSG();
         public WMSEPSG(WMSVersion v) : base(v) { }
         public override string Tag() => "EPSG:";
-        protected override string ver() => EPSG();
+        protected override string Number() => EPSG();
 
         /// <summary>
         /// Throws when the code text is not a whole number.
